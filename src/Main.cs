@@ -14,9 +14,8 @@ public class Main : MonoBehaviour {
         sounder = GetComponent<AudioSource>();
         SetSoundIcon();
 
-        int level = PlayerPrefs.GetInt("UnicornLock");
         // Ads appear only once progress passes level 1. Needs a scene object named "Ads".
-        if (level > 1) GameObject.Find("Ads").GetComponent<Ads>().Show();
+        if (PlayerPrefs.GetInt("UnicornLock") > 1) GameObject.Find("Ads").GetComponent<Ads>().Show();
     }
 	
 	public void GoLevels() {
